@@ -16,10 +16,7 @@ public static class Program {
 				Config.SharedConfig.MyCoin = int.Parse(args[++i]);
 			}
 		}
-		SceneManager.LoadScene("MainMenu");
-		MainMenu menu = new GameObject("bg").AddComponent<MainMenu>();
-		menu.Mask = new GameObject("MenuMask").AddComponent<SpriteRenderer>();
-		menu.currentPage = MainMenu.Page.Store;
+		MainMenu menu = LoadMainMenu();
 		StorePage store = StoreScene.Load();
 		Engine.Run();
 		Show(store, menu);
@@ -36,6 +33,15 @@ public static class Program {
 			Engine.Run();
 			Show(store, menu);
 		}
+	}
+
+	/// <summary>The MainMenu scene, loaded alone, as it stands when it has opened the store.</summary>
+	public static MainMenu LoadMainMenu() {
+		SceneManager.LoadScene("MainMenu");
+		MainMenu menu = new GameObject("bg").AddComponent<MainMenu>();
+		menu.Mask = new GameObject("MenuMask").AddComponent<SpriteRenderer>();
+		menu.currentPage = MainMenu.Page.Store;
+		return menu;
 	}
 
 	static void Show(StorePage store, MainMenu menu) {
