@@ -16,16 +16,12 @@ namespace UnityEngine {
 			}
 		}
 
+		// The only prefabs are blank placeholders (see Resources): a copy takes the name and the transform's values.
 		public static Object Instantiate(Object original) {
 			GameObject source = (GameObject)original;
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localScale = source.transform.localScale;
-			foreach (Component part in source.components.Where(part => !(part is Transform))) {
-				Component clone = (Component)part.MemberwiseClone();
-				clone.gameObject = copy;
-				copy.components.Add(clone);
-			}
 			return copy;
 		}
 	}
@@ -240,7 +236,7 @@ namespace UnityEngine {
 	/// The host's side: the objects of the loaded scenes, a clock, and the frames that run the scripts.
 	/// </summary>
 	public static class Engine {
-		public const float deltaTime = 0.05f;
+		private const float deltaTime = 0.05f;
 		public static float time { get; private set; }
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<(Object target, float at)> destroying = new List<(Object, float)>();
