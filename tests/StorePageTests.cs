@@ -88,7 +88,7 @@ public class StorePageTests : SceneTest {
 		Assert.Equal(9, Config.SharedConfig.MyCoin);
 		Assert.Equal(0, Config.SharedConfig.MyHint);
 		Assert.Equal("0", store.HintLabel.text);
-		Assert.Contains("alert: 金币不足 | " , log.ToString());
+		Assert.Contains("alert: 金币不足 | ", log.ToString());
 		Assert.Contains(message, log.ToString());
 		// With purchases on, the alert's button leads to the coin panel.
 		Assert.Equal(iap ? 0f : 12f, store.BuyCoinPanel.transform.position.x);
