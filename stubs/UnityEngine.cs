@@ -16,12 +16,13 @@ namespace UnityEngine {
 			}
 		}
 
-		// The only prefabs are blank placeholders (see Resources): a copy takes the name and the transform's values.
+		// The only prefabs are blank placeholders (see Resources): a copy takes the name, the transform's values and the box.
 		public static Object Instantiate(Object original) {
 			GameObject source = (GameObject)original;
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localScale = source.transform.localScale;
+			copy.AddComponent<BoxCollider2D>().size = source.GetComponent<BoxCollider2D>().size;
 			return copy;
 		}
 	}
@@ -139,9 +140,11 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		// The host's screen is laid over the world one to one.
+		// The host's screen is laid over the world one to one, its lower left corner (0, 0) and the world's origin its middle.
+		internal static readonly Vector3 screenMiddle = new Vector3(400f, 300f, 0f);
+
 		public Vector3 ScreenToWorldPoint(Vector3 position) {
-			return position;
+			return position - screenMiddle;
 		}
 	}
 
@@ -220,9 +223,11 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		// No asset ships: a prefab is a blank placeholder named after the path's last part, kept out of the scenes.
+		// No asset ships: a prefab is a blank placeholder named after the path's last part, kept out of the scenes,
+		// with a box, as the scripts tap the windows they load.
 		public static Object Load(string path) {
 			GameObject asset = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+			asset.AddComponent<BoxCollider2D>();
 			Engine.objects.Remove(asset);
 			return asset;
 		}
@@ -248,9 +253,9 @@ namespace UnityEngine {
 			waiting.Clear();
 		}
 
-		/// <summary>A mouse button down at this screen point, for the next frame.</summary>
-		public static void Tap(Vector2 screenPoint) {
-			Input.mousePosition = screenPoint;
+		/// <summary>A mouse button down over this point of the world, for the next frame.</summary>
+		public static void Tap(Vector2 worldPoint) {
+			Input.mousePosition = (Vector3)worldPoint + Camera.screenMiddle;
 			Input.mouseDown = true;
 		}
 
