@@ -82,6 +82,7 @@ public class StorePage : MonoBehaviour {
 					iTween.ScaleBy(goSupportNot, new Vector3(1.1f, 1.1f, 1.1f), 0.3f);
 					iTween.ScaleBy(goSupportNot, iTween.Hash("amount", new Vector3(0.001f, 0.001f, 0.001f), "time", 0.2f, "delay", 0.3f));
 					Destroy(goSupportNot, 0.5f);
+					PopUp = null;
 				}
 			} else {
 				if (hitInformation && hitInformation.transform.gameObject.name == "btnHomeStore") {
@@ -314,6 +315,7 @@ public class StorePage : MonoBehaviour {
 		goSupportNot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/FunctionNot"));
 		goSupportNot.transform.parent = GameObject.Find ("StoreBack").transform;
 		goSupportNot.name = "SupportNot";
+		PopUp = goSupportNot.AddComponent<PopUpWindow>();
 	}
 
 	public IEnumerator GoBuyCoinPanel() {

@@ -202,9 +202,14 @@ public class StorePageTests : SceneTest {
 	}
 
 	[Fact]
-	public void StoreBarShowsTheNotSupportedNotice() {
+	public void StoreBarShowsTheNotSupportedNoticeTillItIsTapped() {
 		OpenOverMenu(new Config());
 		Tap("storeBar");
 		Assert.NotNull(GameObject.Find("StoreBack").transform.Find("SupportNot"));
+		Tap("storeBar");
+		Tap("SupportNot");
+		Assert.Null(GameObject.Find("SupportNot"));
+		Tap("storeBar");
+		Assert.NotNull(GameObject.Find("SupportNot"));
 	}
 }
