@@ -178,6 +178,9 @@ public class StorePage : MonoBehaviour {
 
 	public IEnumerator GoBack() {
 		yield return new WaitForSeconds(0.8f);
+		if (Valid == false) {
+			yield break;
+		}
 
 		Valid = false;
 		GameObject goToolbar = GameObject.Find ("ToolBar");
@@ -247,6 +250,7 @@ public class StorePage : MonoBehaviour {
 		Config.SharedConfig.MyHint ++;
 		nHintBought ++;
 		CoinLabel.text = Config.SharedConfig.MyCoin.ToString();
+		CoinLabel1.text = Config.SharedConfig.MyCoin.ToString();
 		HintLabel.text = Config.SharedConfig.MyHint.ToString ();
 	}
 
@@ -260,6 +264,7 @@ public class StorePage : MonoBehaviour {
 		Config.SharedConfig.MyBomb ++;
 		nBombBought ++;
 		CoinLabel.text = Config.SharedConfig.MyCoin.ToString();
+		CoinLabel1.text = Config.SharedConfig.MyCoin.ToString();
 		BombLabel.text = Config.SharedConfig.MyBomb.ToString ();
 	}
 	
@@ -273,6 +278,7 @@ public class StorePage : MonoBehaviour {
 		Config.SharedConfig.MyRefresh ++;
 		nRefreshBought ++;
 		CoinLabel.text = Config.SharedConfig.MyCoin.ToString();
+		CoinLabel1.text = Config.SharedConfig.MyCoin.ToString();
 		RefreshLabel.text = Config.SharedConfig.MyRefresh.ToString ();
 	}
 
@@ -285,6 +291,7 @@ public class StorePage : MonoBehaviour {
 		Config.SharedConfig.MyCoin -= 90;
 		Config.SharedConfig.MyAddTime ++;
 		CoinLabel.text = Config.SharedConfig.MyCoin.ToString();
+		CoinLabel1.text = Config.SharedConfig.MyCoin.ToString();
 		TimeLabel.text = Config.SharedConfig.MyAddTime.ToString ();
 	}
 
