@@ -529,9 +529,9 @@ public class LangugeManager : MonoBehaviour
 
         SettingPanel_TitleHead.text = "设置";
 
-        SettingPanel_MusicText.text = "音效";
+        SettingPanel_MusicText.text = "背景音乐";
 
-        SettingPanel_AudioText.text = "背景音乐";
+        SettingPanel_AudioText.text = "音效";
 
         SettingPanel_BtnCancel.GetChild(0).GetComponent<UILabel>().text = "取消";
 
