@@ -240,8 +240,8 @@ public class LangugeManager : MonoBehaviour
                 if (SceneManager.GetSceneByName("StorePage").isLoaded)
                 {
                     StorePageEnglish();
-                    // Returns instead of breaking so the main menu pass is skipped; this is the
-                    // same effect as the else branch below.
+                    // The else branch below already skips the main menu pass, so this return
+                    // does what a break would.
                     return;
                 }
                 else
@@ -353,7 +353,7 @@ public class LangugeManager : MonoBehaviour
         // path is what picks the button.
         SpinWheel_Buttons.Find("BtnSpin/PressForPrize").GetComponent<UILabel>().text = "Lottery";
 
-        // This line and the one at 333 both set btnCancel/GiveUp. In English both write "Give Up";
+        // btnCancel/GiveUp is set here and again after BtnGerPrize. In English both write "Give Up";
         // in Chinese the later text wins, so "放弃奖励" is what shows.
         SpinWheel_Buttons.Find("btnCancel/GiveUp").GetComponent<UILabel>().text = "Give Up";
 
