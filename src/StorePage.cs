@@ -386,7 +386,7 @@ public class StorePage : MonoBehaviour {
 		CoinLabel.text = Config.SharedConfig.MyCoin.ToString();
 		CoinLabel1.text = Config.SharedConfig.MyCoin.ToString();
 				
-		MobileNativePopups.OpenAlertDialog("购买金币成功", string.Empty + coin2add + "金币已经放入您的账户，可以购买道具啦!", "好的",
+		MobileNativePopups.OpenAlertDialog("购买金币成功", coin2add + "金币已经放入您的账户，可以购买道具啦!", "好的",
 		                                   () => {
 			return;
 		});
