@@ -87,11 +87,11 @@ public class StorePage : MonoBehaviour {
 			} else {
 				if (hitInformation && hitInformation.transform.gameObject.name == "btnHomeStore") {
 					SoundEffect.Instance.PlaySound(SoundEffect.Click, 0);
-					GameObject goOk = GameObject.Find ("btnHomeStore");
-					float ox = goOk.transform.localScale.x;
-					float oy = goOk.transform.localScale.y;
-					iTween.ScaleTo(goOk, iTween.Hash("scale", new Vector3(ox * 1.1f, oy * 0.9f, 1f), "time", 0.2f, "delay", 0.1f));
-					iTween.ScaleTo(goOk, iTween.Hash("scale", new Vector3(ox, oy, 1f), "time", 0.3f, "delay", 0.3f));
+					GameObject goHome = GameObject.Find ("btnHomeStore");
+					float ox = goHome.transform.localScale.x;
+					float oy = goHome.transform.localScale.y;
+					iTween.ScaleTo(goHome, iTween.Hash("scale", new Vector3(ox * 1.1f, oy * 0.9f, 1f), "time", 0.2f, "delay", 0.1f));
+					iTween.ScaleTo(goHome, iTween.Hash("scale", new Vector3(ox, oy, 1f), "time", 0.3f, "delay", 0.3f));
 					StartCoroutine( GoBack() );
 				} else if (hitInformation && hitInformation.transform.gameObject.name == "btnBuyHint") {
 					SoundEffect.Instance.PlaySound(SoundEffect.Click, 0);
